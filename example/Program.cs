@@ -9,6 +9,7 @@ SetTarget(agent, david.gameObject);
 Player1 player = Make<Player1>(default, "Player");
 doorOpening door = Make<doorOpening>(new Vector3(0, 0, 5));
 Goal goal = Make<Goal>(new Vector3(0, 0, 12));
+Component[] scene = { agent, david, player, door, goal };
 HashSet<Component> touching = new HashSet<Component>();
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -19,7 +20,7 @@ while ((line = Console.ReadLine()) != null)
         Input.SetKeys(Array.ConvertAll(words[1..], Enum.Parse<KeyCode>));
         foreach (string message in new[] { "Update", "FixedUpdate" })
         {
-            Array.ForEach(new Component[] { agent, david, player, door, goal }, thing => thing.SendMessage(message));
+            Array.ForEach(scene, thing => thing.SendMessage(message));
         }
         agent.RequestDecision();
         Contact(agent, david, 1, "Trigger");
